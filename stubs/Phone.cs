@@ -4,6 +4,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
+using Microsoft.Phone.Shell;
 
 namespace Microsoft.Phone.Controls
 {
@@ -112,8 +113,6 @@ namespace Microsoft.Phone.Shell
 
 namespace Microsoft.Phone.Tasks
 {
-    using Microsoft.Phone.Shell;
-
     public class EmailComposeTask
     {
         public string To { get; set; }
