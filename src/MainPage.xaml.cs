@@ -238,8 +238,7 @@ namespace FrenchHelper
             email.Subject = "法语助手 反馈邮件";            
             // Show moves the user out of this app. When they come back, App.Application_Activated
             // runs before the page shows again.
-            email.Show(); ;
-            return;
+            email.Show();
         }
     }
 }
